@@ -193,7 +193,7 @@ namespace NemoSDK
                 }
             }
             Serialize(uservirBgs, VIRBG_BEAUTYFILTER);
-            return false;
+            return true;
         }
         #endregion
         

@@ -1,14 +1,10 @@
 using log4net;
-using NemoFramework;
 using NemoFramework.Call;
-using NemoFramework.Config;
 using NemoFramework.Module.DataCenter;
 using NemoFramework.Module.Log;
 using NemoFramework.Module.RestAPI;
 using NemoFramework.Service;
-using NemoFramework.Utils;
 using NemoFramework.Utils.Common;
-using NemoFramework.Utils.Converter;
 using NemoSDK;
 using Newtonsoft.Json;
 using System;
@@ -23,7 +19,6 @@ using IAccessMgrCallbacks = NemoFramework.Module.WebSocket.IAccessMgrCallbacks;
 using IAnnotationMgrCallbacks = NemoFramework.Module.WebSocket.IAnnotationMgrCallbacks;
 using IRestAPICallBacks = NemoFramework.Module.RestAPI.IRestAPICallBacks;
 using IWhiteboardMgrCallbacks = NemoFramework.Module.WebSocket.IWhiteboardMgrCallbacks;
-using WinXYUILOG = WinXYSDK.WinXYUILOG;
 
 namespace NemoSDK
 {
@@ -40,6 +35,25 @@ namespace NemoSDK
                     , INemoSDK
     {
         private static ILog mLogger = log4net.LogManager.GetLogger(typeof(NemoSDK).Name);
+
+        private Dispatcher mDispatcher;
+        private INemoSDKCallbacks mCallbacks;
+        private NemoService mNemoService;
+        private SDKConfig mConfig;
+        private SDKRouteOptionsResponse mRouteOptions;
+        private ServerConfigResponse mServerConfig;
+        private bool mNetTestComplete;
+        private string[] gpuBlackList;
+
+        /// <summary>
+        /// callUrl -> "displayName:number", filled by onRestMeetingUserUrlInfo.
+        /// </summary>
+        private Dictionary<string, string> _CurrentSpeakesCache;
+        private AutoResetEvent _ResetRequestCallUrlInfo;
+        private AutoResetEvent _ResetEndMeeting;
+        private bool _EndMeetingResult;
+        private BlockingCollection<List<CurrentSpeakersInfo>> _QueueSpeakersInfoMessages;
+        private Thread _ThreadProcSpeakersInfo;
 
         private static string sdkBuildVersion = "";
 

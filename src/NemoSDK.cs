@@ -1,12 +1,8 @@
 using log4net.Util;
 using Newtonsoft.Json.Linq;
-using NemoFramework.Printer;
 using NemoFramework.Service;
-using NemoFramework.Service.RestAPI;
 using NemoFramework.Service.Types;
 using NemoFramework.Utils.Common;
-using NemoFramework.Utils.Log;
-using NemoSDK.MonitorManager;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -26,12 +22,9 @@ using System.Net.Sockets;
 using System.Net;
 using System.Diagnostics;
 using System.Linq;
-using NemoSDK.Service.BitRate;
 using XYNemoRoomManager.Service.ScanQR;
 using System.Reflection;
 using NemoFramework.Module.RestAPI.Types;
-using NemoSDK.Service.FaceUpdate;
-using NemoSDK.Service.EnhanceRecognition;
 
 namespace NemoSDK
 {
@@ -369,6 +362,35 @@ namespace NemoSDK
                 connectTime = CONNECT_TIMEOUT;
             }
             return connectTime;
+        }
+
+        /// <summary>
+        /// Makes the host cut out of a server key usable by GetConnectionTime, which needs an IPv4
+        /// address. A literal IPv4 address stays as it is; a host name is replaced by its first
+        /// IPv4 address. Returns false for an empty, unresolvable or IPv6-only host.
+        /// </summary>
+        private static bool ParseRealIp(ref string ip)
+        {
+            if (string.IsNullOrEmpty(ip))
+                return false;
+            IPAddress address;
+            if (IPAddress.TryParse(ip, out address))
+                return address.AddressFamily == AddressFamily.InterNetwork;
+            try
+            {
+                foreach (IPAddress hostAddress in Dns.GetHostAddresses(ip))
+                {
+                    if (hostAddress.AddressFamily == AddressFamily.InterNetwork)
+                    {
+                        ip = hostAddress.ToString();
+                        return true;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return false;
         }
 
         public void onAccessServerInspection(bool start, string inspectionid)

@@ -262,4 +262,72 @@ namespace NemoSDK
         VirtualBgMode_BgBlur = 1,
         VirtualBgMode_BgImage = 2
     }
+
+    public enum SDKAudioEndPointOrdinal
+    {
+        None = 0,
+        First = 1,
+        Second = 2,
+    }
+
+    public enum SDKConfAudioMuteState
+    {
+        UnKown = 0,
+        Mute = 1,
+        Unmute = 2,
+        MuteIsDisabled = 3,
+    }
+
+    public enum SDKDeviceEvent
+    {
+        Added = 0,              //有新设备插入
+        Removed = 1,            //设备移除
+        Lost = 2,               //当前选中的设备丢失
+        eDefaultDevChanged = 3,
+        eChooseDevFailed = 4,
+        eChooseDevSucceed = 5,
+    }
+
+    public enum SDKMediaDevType
+    {
+        Camera = 0,
+        Microphone = 1,
+        Speaker = 2,
+        Unknown = 3,
+    }
+
+    /// <summary>
+    /// Read from the server's call history JSON; no value is named by the SDK itself.
+    /// </summary>
+    public enum SDKCallType
+    {
+    }
+
+    /// <summary>
+    /// Each value equals the number in its name.
+    /// </summary>
+    public enum SDKError
+    {
+        XYSDK940000 = 940000,
+        XYSDK940002 = 940002,
+        XYSDK940003 = 940003,
+        XYSDK940004 = 940004,
+        XYSDK940005 = 940005,
+        XYSDK940203 = 940203,
+        XYSDK940204 = 940204,
+        XYSDK940205 = 940205,
+        XYSDK940206 = 940206,
+        XYSDK940207 = 940207,
+        XYSDK940210 = 940210,
+        XYSDK940226 = 940226,
+        XYSDK940227 = 940227,
+        XYSDK940400 = 940400,
+        XYSDK940401 = 940401,
+        XYSDK940402 = 940402,
+        XYSDK940403 = 940403,
+        XYSDK940404 = 940404,
+        XYSDK940405 = 940405,
+        XYSDK940501 = 940501,
+        XYSDK940502 = 940502,
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace NemoSDK
@@ -654,5 +655,288 @@ namespace NemoSDK
                 return string.Format("{{\"x\":{0},\"y\":{1}}}", x, y);
             }
         }
+    }
+
+    /// <summary>
+    /// 启动SDK的配置
+    /// </summary>
+    public class SDKConfig
+    {
+        public string clientId;
+    }
+
+    /// <summary>
+    /// 用户上传的虚拟背景图片; DataStore stores it with BinaryFormatter.
+    /// </summary>
+    [Serializable]
+    public class SDKUserUploadImgInfo
+    {
+        public string UserId;
+        public string Guid;
+        public string Path;
+    }
+
+    public class SDKDrawLineResponseData
+    {
+        public int type;
+        public string id;
+        public int seq;
+        public string c;
+        public string cid;
+        public SDKWhiteboardPoint[] p;
+
+        public SDKDrawLineResponseData(int type, string id, int seq, string c, string cid, SDKWhiteboardPoint[] p)
+        {
+            this.type = type;
+            this.id = id;
+            this.seq = seq;
+            this.c = c;
+            this.cid = cid;
+            this.p = p;
+        }
+    }
+
+    public class SDKAnnotationStateInfo
+    {
+        public int callIndex;
+        public string annotationState;
+        public string url;
+        public string reason;
+        public bool isStart;
+        public string globalReason;
+    }
+
+    public class SDKAnnotationVideoStreamInfo
+    {
+        public uint participantId;
+        public int width;
+        public int height;
+        public int originalWidth;
+        public int originalHeight;
+    }
+
+    public class SDKCaptionNotify
+    {
+        public string action;
+        public string content;
+        public string location;
+        public string scroll;
+        public string backgroundAlpha;
+        public string backgroundRGB;
+        public string fontRGB;
+        public string fontFamily;
+        public string fontSize;
+        public string scrollSpeed;
+    }
+
+    public class SDKConfManagmentState
+    {
+        public SDKConfAudioMuteState audioMuteState;
+        public SDKConfSpeakerMuteState muteSpeakerState;
+        public bool contentOperationDisabled;
+        public bool muteOperationDisabled;
+        public bool isChairmanMode;
+        public string chairmanUri;
+        public bool whiteboardIsDisabled;
+        public bool recordIsDisabled;
+        public bool annotationDisabled;
+    }
+
+    /// <summary>
+    /// 视频流信息
+    /// </summary>
+    public class SDKVideoStreamInfo
+    {
+        public bool isContent;
+        public int feccOri;
+        public uint participantId;
+        public string videoSourceId;
+        public bool audioMute;
+        public string remoteID;
+        public string remoteType;
+        public SDKVideoState videoState;
+        public string displayName;
+        public string userNumber;
+        public string extUserId;
+        public bool receiveAudioOnly;
+        public int videoHeight;
+        public int videoWidth;
+    }
+
+    /// <summary>
+    /// 参会人
+    /// </summary>
+    public class SDKRosterElement
+    {
+        public uint participantId;
+        public string deviceId;
+        public string deviceName;
+        public string deviceAlias;
+        public SDKDeviceType deviceType;
+        public string extUserId;
+        public int feccOri;
+        public bool isAudioMute;
+        public bool isVideoMute;
+        public bool isAudioOnly;
+        public bool isForceFullScreen;
+        public bool isObserver;
+        public bool isTelephone;
+        public bool isRequested;
+        public SDKMuteReason videoMuteReason;
+    }
+
+    public class SDKRosterInfo
+    {
+        public uint activeSpeakerPid;
+        public uint contentSenderPid;
+        public bool hasOtherParticipants;
+        public bool recvingVideoContent;
+        public int totalParticipants;
+        public Dictionary<uint, SDKRosterElement> elementsMap;
+    }
+
+    public class SDKReminderInfo
+    {
+        public string remotename;
+        public int reminderType;
+        public string extUserId;
+    }
+
+    public class SDKClientParam
+    {
+        public bool isAutoDetect;
+        public int downloadPkgSize;
+        public int downloadBitrate;
+        public int uploadPkgSize;
+        public int uploadBitrate;
+        public bool isUdp;
+        public int startBitrate;
+        public string userId;
+        public string serverIp;
+        public ushort serverPort;
+        public string gwMacAddr;
+        public string gwIp;
+    }
+
+    public class SDKRouteOptionsResponse
+    {
+        public string currentSitePathId;
+        public List<SDKSiteItem> siteList;
+    }
+
+    public class SDKSiteItem
+    {
+        public string currentSitePathId;
+        public string displayName;
+        public string enterpriseId;
+        public string enterpriseOfSiteCode;
+        public string locationOfSiteCode;
+        public string sublocationOfSiteCode;
+        public List<SDKPathItem> pathList;
+    }
+
+    public class SDKPathItem
+    {
+        public string networkType;
+        public string provider;
+        public string sitePathId;
+        public string netToolServer;
+    }
+
+    public class SDKNetToolServerResponse
+    {
+        public string netTestServer;
+    }
+
+    public class SDKDetectResult
+    {
+        public int sendQualityLevel;
+        public int recvQualityLevel;
+        public string userId;
+        public string networkId;
+        public string endpointId;
+        public int runningTime;
+        public string remoteIp;
+        public bool isAutoTest;
+        public string serverIp;
+        public ushort serverPort;
+    }
+
+    public class SDKDetectResultDetail
+    {
+        public int setBandwidth;
+        public int bandwidth;
+        public float lostRate;
+        public int jitter;
+        public int rtt;
+        public int missorder;
+        public int pktNum;
+    }
+
+    public class SDKBwTestResult
+    {
+        public SDKDetectResult detectResult;
+        public SDKDetectResultDetail[] recvDetail;
+        public SDKDetectResultDetail[] sendDetail;
+    }
+
+    public class SDKBwTestException
+    {
+        public string userId;
+        public int errorCode;
+        public string serverIp;
+        public ushort serverPort;
+    }
+
+    public class SDKPingResult
+    {
+        public string targetIp;
+        public int interval;
+        public int totalPktNum;
+        public float lostRate;
+        public int avrRtt;
+        public int minRtt;
+        public int maxRtt;
+        public int stdRtt;
+        public string errorString;
+        public bool isPingGw;
+    }
+
+    public class SDKPingException
+    {
+        public SDKPingError pingError;
+    }
+
+    public class SDKDisplay
+    {
+        public string remoteIp;
+        public int size;
+        public int rtt;
+        public int sendTTL;
+        public int recvTTL;
+        public int seq;
+    }
+
+    /// <summary>
+    /// A struct, so a new array of hops already holds an element to write into.
+    /// </summary>
+    public struct SDKTracertRecoder
+    {
+        public string hopIp;
+        public int time;
+    }
+
+    public class SDKTracerouteResult
+    {
+        public string targetIp;
+        public int maxHop;
+        public SDKTracertRecoder[][] hopVector;
+    }
+
+    public class SDKStateInfo
+    {
+        public bool isSend;
+        public string endpointId;
+        public SDKDetectResultDetail detailResult;
     }
 }
