@@ -55,6 +55,26 @@ namespace NemoSDK
         private BlockingCollection<List<CurrentSpeakersInfo>> _QueueSpeakersInfoMessages;
         private Thread _ThreadProcSpeakersInfo;
 
+        /// <summary>
+        /// Takes the calling thread's dispatcher, so the host's callbacks run on that (UI) thread.
+        /// </summary>
+        public NemoSDK(SDKConfig config, INemoSDKCallbacks callbacks)
+        {
+            mConfig = config;
+            mCallbacks = callbacks;
+            mDispatcher = Dispatcher.CurrentDispatcher;
+            _QueueSpeakersInfoMessages = new BlockingCollection<List<CurrentSpeakersInfo>>();
+            _CurrentSpeakesCache = new Dictionary<string, string>();
+            _ResetRequestCallUrlInfo = new AutoResetEvent(false);
+            _ResetEndMeeting = new AutoResetEvent(false);
+            mNemoService = new NemoService(this);
+            // onRefreshTokenResult writes the refreshed token into these parameters.
+            if (!string.IsNullOrEmpty(config?.clientId))
+            {
+                mScrpitAccess._apiGatewayParams = new ScrpitAccess.ApiGatewayParams { clientId = config.clientId };
+            }
+        }
+
         private static string sdkBuildVersion = "";
 
         private static int CONNECT_TIMEOUT = 2000;

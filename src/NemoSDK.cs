@@ -175,11 +175,11 @@ namespace NemoSDK
                 // it on ':', so a display name that contains ':' shifts the fields it reads.
                 if (!_CurrentSpeakesCache.ContainsKey(callUrlData.callUrl))
                     _CurrentSpeakesCache.Add(callUrlData.callUrl, callUrlData.displayName + ":" + callUrlData.number);
-                // Wakes ThreadProcSpeakersInfo, which waits for this reply. The event is set only
-                // on a successful reply with a display name, so a failed lookup leaves that thread
-                // waiting.
-                _ResetRequestCallUrlInfo.Set();
             }
+            // Wakes ThreadProcSpeakersInfo, which waits for this reply. The event is set for
+            // every reply; after a failed lookup that thread finds no cache entry and drops the
+            // batch.
+            _ResetRequestCallUrlInfo.Set();
         }
 
         public void onRestNemoRoomResetResponse(RestAPIResults result)
@@ -978,10 +978,9 @@ namespace NemoSDK
                             if (!_CurrentSpeakesCache.ContainsKey(_curInfo.CallUrl))
                             {
                                 mNemoService.restGetMeetingUserUrlInfo(_curInfo.CallUrl);
-                                // Blocks with no timeout until onRestMeetingUserUrlInfo fills the
-                                // cache for a successful lookup. That callback sets the event only
-                                // on success, so a failed lookup leaves this thread waiting and
-                                // stops later batches from being handled.
+                                // Blocks with no timeout until onRestMeetingUserUrlInfo answers.
+                                // It sets the event for every reply and fills the cache only for a
+                                // successful lookup.
                                 _ResetRequestCallUrlInfo.WaitOne();
                             }
                             // The split expects "displayName:number" as stored by
