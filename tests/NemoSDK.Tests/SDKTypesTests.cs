@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using WinXYSDK;
 using Xunit;
 
@@ -10,6 +12,21 @@ namespace NemoSDK.Tests
         {
             Assert.Equal("1001@HARD", SDKUtils.GetUriFromDevice("1001", (int)DevType.TYPE_HARD));
             Assert.Equal("", SDKUtils.GetUriFromDevice("1001", 99));
+        }
+
+        [Fact]
+        public void SpeakersSortLoudestFirst()
+        {
+            var speakers = new List<CurrentSpeakersInfo>
+            {
+                new CurrentSpeakersInfo { ParticipantId = 1, EnergyAverage = 30 },
+                new CurrentSpeakersInfo { ParticipantId = 2, EnergyAverage = 80 },
+                new CurrentSpeakersInfo { ParticipantId = 3, EnergyAverage = 55 },
+            };
+
+            speakers.Sort();
+
+            Assert.Equal(new uint[] { 2, 3, 1 }, speakers.Select(s => s.ParticipantId));
         }
 
         [Fact]

@@ -59,6 +59,17 @@ namespace NemoSDK.Tests
         }
 
         [Fact]
+        public void FailedIntranetLookupMapsOtherRestResults()
+        {
+            var rest = (IRestAPICallBacks)sdk;
+            rest.onRestGetPrivateSrsDeploymentlnfoResult(null, RestAPIResults.E_ParmWrong);
+            rest.onRestGetPrivateSrsDeploymentlnfoResult(null, RestAPIResults.E_serverError);
+            rest.onRestGetPrivateSrsDeploymentlnfoResult(null, (RestAPIResults)999);
+
+            Assert.Equal(new[] { SDKError.XYSDK940204, SDKError.XYSDK940210, SDKError.XYSDK940502 }, callbacks.IntraWatchResults.Select(r => r.error).ToArray());
+        }
+
+        [Fact]
         public void SpeakersLookupAsksOncePerCallUrlAndGoesOnAfterAnUnknownOne()
         {
             service.Users["sip:a"] = new CallUrlInfoResponse { callUrl = "sip:a", displayName = "Ann", number = "1001" };
