@@ -227,19 +227,23 @@ namespace NemoSDK
         public void onRestGetPrivateSrsDeploymentlnfoResult(DeploymentlnfoResponse deploymentInfoResponse, RestAPIResults result)
         {
             // A response counts as a failure unless statusMsg is exactly "OK" and the REST call
-            // succeeded. A null response fails through the null-conditional operator. This error
-            // path calls the callback directly on the current thread, not through the dispatcher.
+            // succeeded. A null response fails through the null-conditional operator. Off the UI
+            // thread the error is posted through the dispatcher, as every other result is.
             if (!("OK".Equals(deploymentInfoResponse?.statusMsg)) || result != RestAPIResults.E_Success)
             {
                 mLogger.Error(String.Format("onRestGetPrivateSrsDeploymentlnfoResult-----deploymentInfo={0},ret={1}", JsonUtil.toJson(deploymentInfoResponse), result));
-                mCallbacks.OnIntraWatchDetectResult(new KeyValuePair<string, string>("", ""), RestError2SDKError(result));
+                Action reportError = () => mCallbacks.OnIntraWatchDetectResult(new KeyValuePair<string, string>("", ""), RestError2SDKError(result));
+                if (mDispatcher.CheckAccess())
+                    reportError();
+                else
+                    mDispatcher.BeginInvoke(reportError);
             }
             else
             {
                 mLogger.Info(String.Format("onRestGetPrivateSrsDeploymentlnfoResult-----deploymentInfo={0},ret={1}", JsonUtil.toJson(deploymentInfoResponse), result));
+                KeyValuePair<string, string> _ipSitecode = detectConnectInfo(deploymentInfoResponse.srsServerSitecode);
                 mDispatcher.BeginInvoke(new Action(() => //Dispatcher
                 {
-                    KeyValuePair<string, string> _ipSitecode = detectConnectInfo(deploymentInfoResponse.srsServerSitecode);
                     // An empty key or an empty sitecode means detection found no server that could
                     // be reached or parsed.
                     if ("" != _ipSitecode.Key && "" != _ipSitecode.Value)
@@ -267,7 +271,7 @@ namespace NemoSDK
         /// Picks, from a map of server key to sitecode, the server that opened a TCP connection
         /// fastest. Returns (key, sitecode) for that server, or ("", "") when none qualifies or
         /// when any step throws. This blocks the calling thread for up to CONNECT_TIMEOUT per
-        /// server, and it is run inside the dispatcher callback.
+        /// server, so it runs on the REST callback's thread, before the result is dispatched.
         /// </summary>
         private static KeyValuePair<string, string> detectConnectInfo(Dictionary<string, string> ipSitecode)
         {
@@ -276,16 +280,17 @@ namespace NemoSDK
                 Dictionary<string, long> ConnectTimeDic = new Dictionary<string, long>();
                 foreach (KeyValuePair<string, string> item in ipSitecode)
                 {
-                    // Takes the text from one character after the first "//" up to the index of
-                    // the first ":"; that index is used as a length, not an end position. A key
-                    // with no "//" gives IndexOf -1, so the text starts at index 0. ParseRealIp
-                    // then gets the chance to reject or reshape what was cut out, and a bad key
-                    // throws, which the catch below turns into an empty result.
-                    string ip = item.Key.Substring(item.Key.IndexOf("//") + 1, item.Key.IndexOf(":"));
-                    // The port is the text after the first ':' parsed as an int and then cast to
+                    // The host is the text after the "//" of a scheme, if there is one, up to the
+                    // next ':'. ParseRealIp then gets the chance to reject or reshape what was
+                    // cut out, and a bad key throws, which the catch below turns into an empty
+                    // result.
+                    int hostStart = item.Key.IndexOf("//") < 0 ? 0 : item.Key.IndexOf("//") + 2;
+                    int portColon = item.Key.IndexOf(":", hostStart);
+                    string ip = item.Key.Substring(hostStart, portColon - hostStart);
+                    // The port is the text after that ':' parsed as an int and then cast to
                     // ushort. A value above 65535 wraps around (70000 becomes 4464), and text that
                     // is not a number throws, which ends the whole detection with an empty pair.
-                    int port = (ushort)Int32.Parse(item.Key.Substring(item.Key.IndexOf(":") + 1));
+                    int port = (ushort)Int32.Parse(item.Key.Substring(portColon + 1));
                     bool prsParseResult = ParseRealIp(ref ip);
                     if (prsParseResult)
                     {
@@ -655,14 +660,14 @@ namespace NemoSDK
         #region 自定义Reset
         public void onRestEndMeeting(EndMeetingResponse response, RestAPIResults results)
         {
-            // A null response throws here before results is checked. _ResetEndMeeting is set only
-            // on success, so anything waiting on it sees nothing when a request fails.
-            if (response.code == 0 && results == RestAPIResults.E_Success)
+            // A null response counts as a failure. _ResetEndMeeting is set for every reply, so
+            // anything waiting on it wakes when a request fails too.
+            if (response?.code == 0 && results == RestAPIResults.E_Success)
             {
                 _EndMeetingResult = true;
-                _ResetEndMeeting.Set();
 
             }
+            _ResetEndMeeting.Set();
         }
 
         #endregion 自定义Reset

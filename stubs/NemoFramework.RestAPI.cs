@@ -112,7 +112,7 @@ namespace NemoFramework.Module.RestAPI.Types
     public class DeploymentlnfoResponse
     {
         public string statusMsg;
-        /// <summary>"host:port" of each server -> its sitecode.</summary>
+        /// <summary>"host:port" of each server, with or without a scheme before it -> its sitecode.</summary>
         public Dictionary<string, string> srsServerSitecode;
         public Dictionary<string, List<int>> srsServerList;
     }

@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using NemoFramework.Module.RestAPI;
 using NemoFramework.Module.RestAPI.Types;
@@ -51,6 +54,10 @@ namespace NemoSDK.Tests
         public void FailedIntranetLookupIsReportedWithTheMappedError()
         {
             var rest = (IRestAPICallBacks)sdk;
+            // From a REST worker thread the result is posted to the UI thread, not called there.
+            Thread worker = new Thread(() => OutsideMonosDispatcher(() => rest.onRestGetPrivateSrsDeploymentlnfoResult(null, RestAPIResults.E_NetError)));
+            worker.Start();
+            worker.Join();
             rest.onRestGetPrivateSrsDeploymentlnfoResult(null, RestAPIResults.E_NetError);
             rest.onRestGetPrivateSrsDeploymentlnfoResult(new DeploymentlnfoResponse { statusMsg = "FAIL" }, RestAPIResults.E_Success);
 
@@ -70,6 +77,44 @@ namespace NemoSDK.Tests
         }
 
         [Fact]
+        public void IntranetServersAreProbedBeforeTheDispatchWithOrWithoutAScheme()
+        {
+            TcpListener plain = new TcpListener(IPAddress.Loopback, 0);
+            TcpListener withScheme = new TcpListener(IPAddress.Loopback, 0);
+            plain.Start();
+            withScheme.Start();
+            try
+            {
+                var response = new DeploymentlnfoResponse
+                {
+                    statusMsg = "OK",
+                    srsServerSitecode = new Dictionary<string, string>
+                    {
+                        { IPAddress.Loopback + ":" + ((IPEndPoint)plain.LocalEndpoint).Port, "site-a" },
+                        { "tcp://" + IPAddress.Loopback + ":" + ((IPEndPoint)withScheme.LocalEndpoint).Port, "site-b" },
+                    },
+                    srsServerList = new Dictionary<string, List<int>>(),
+                };
+
+                OutsideMonosDispatcher(() => ((IRestAPICallBacks)sdk).onRestGetPrivateSrsDeploymentlnfoResult(response, RestAPIResults.E_Success));
+
+                Assert.True(plain.Pending());
+                Assert.True(withScheme.Pending());
+            }
+            finally
+            {
+                plain.Stop();
+                withScheme.Stop();
+            }
+        }
+
+        [Fact]
+        public void EndMeetingFailureWithNoResponseIsHandled()
+        {
+            Assert.Null(Record.Exception(() => ((IRestAPICallBacks)sdk).onRestEndMeeting(null, RestAPIResults.E_NetError)));
+        }
+
+        [Fact]
         public void SpeakersLookupAsksOncePerCallUrlAndGoesOnAfterAnUnknownOne()
         {
             service.Users["sip:a"] = new CallUrlInfoResponse { callUrl = "sip:a", displayName = "Ann", number = "1001" };
@@ -84,6 +129,21 @@ namespace NemoSDK.Tests
             while (RequestedCallUrls().Length < 3 && waited.ElapsedMilliseconds < 5000)
                 Thread.Sleep(10);
             Assert.Equal(new[] { "sip:a", "sip:unknown", "sip:b" }, RequestedCallUrls());
+        }
+
+        /// <summary>
+        /// Runs a handler up to its dispatch: Mono's Dispatcher.BeginInvoke(Delegate, object[])
+        /// throws NotImplementedException, where WPF's queues the callback for the UI thread.
+        /// </summary>
+        private static void OutsideMonosDispatcher(Action handler)
+        {
+            try
+            {
+                handler();
+            }
+            catch (NotImplementedException)
+            {
+            }
         }
 
         private string[] RequestedCallUrls()
