@@ -86,9 +86,10 @@ namespace NemoSDK
 
         /// <summary>
         /// Both files live under a "db" folder in the process working directory, so the data
-        /// follows whatever directory the host starts in.
+        /// follows whatever directory the host starts in. Returns false when the file could not
+        /// be written.
         /// </summary>
-        private void Serialize<T>(T s, string dataName)
+        private bool Serialize<T>(T s, string dataName)
         {
 
             FileStream fs = null;
@@ -105,11 +106,19 @@ namespace NemoSDK
                 BinaryFormatter formatter = new BinaryFormatter();
                 //序列化
                 formatter.Serialize(fs, s);
+                // Closing here flushes the file, so a failed flush is reported too; the finally
+                // below closes the stream when an earlier step throws.
                 fs.Close();
+                return true;
             }
             catch (Exception e)
             {
                 mLogger.Info(e.Message);
+                return false;
+            }
+            finally
+            {
+                fs?.Close();
             }
         }
 
@@ -137,11 +146,14 @@ namespace NemoSDK
                     object obj = (T)formatter.Deserialize(fs);
                     d = (T)obj;
                 }
-                fs.Close();
             }
             catch (Exception e)
             {
                 mLogger.Info(e.Message);
+            }
+            finally
+            {
+                fs?.Close();
             }
             return d;
         }
@@ -192,8 +204,7 @@ namespace NemoSDK
                     uservirBgs.Add(userid, info);
                 }
             }
-            Serialize(uservirBgs, VIRBG_BEAUTYFILTER);
-            return true;
+            return Serialize(uservirBgs, VIRBG_BEAUTYFILTER);
         }
         #endregion
         
@@ -261,8 +272,7 @@ namespace NemoSDK
             {
                 uservirBgs.Add(userid, imgs);
             }
-            Serialize(uservirBgs, VIRBG_IMGSDATA);
-            return true;
+            return Serialize(uservirBgs, VIRBG_IMGSDATA);
         }
 
 
@@ -311,8 +321,7 @@ namespace NemoSDK
             {
                 uservirBgs.Add(userid, imgs);
             }
-            Serialize(uservirBgs, VIRBG_IMGSDATA);
-            return true;
+            return Serialize(uservirBgs, VIRBG_IMGSDATA);
         }
         #endregion
 

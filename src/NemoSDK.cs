@@ -172,7 +172,7 @@ namespace NemoSDK
             if (result == RestAPIResults.E_Success && callUrlData != null && !string.IsNullOrEmpty(callUrlData.displayName))
             {
                 // The cache value is stored as "displayName:number". ThreadProcSpeakersInfo splits
-                // it on ':', so a display name that contains ':' shifts the fields it reads.
+                // it at the last ':', so a display name may contain ':'.
                 if (!_CurrentSpeakesCache.ContainsKey(callUrlData.callUrl))
                     _CurrentSpeakesCache.Add(callUrlData.callUrl, callUrlData.displayName + ":" + callUrlData.number);
             }
@@ -988,12 +988,13 @@ namespace NemoSDK
                                 // successful lookup.
                                 _ResetRequestCallUrlInfo.WaitOne();
                             }
-                            // The split expects "displayName:number" as stored by
-                            // onRestMeetingUserUrlInfo. A missing entry or fewer than two parts
+                            // The entry is "displayName:number" as stored by
+                            // onRestMeetingUserUrlInfo; the number follows the last ':', so a
+                            // display name may hold ':' too. A missing entry or one with no ':'
                             // throws, and the catch then drops the whole batch.
-                            string[] _userInfos = _CurrentSpeakesCache[_curInfo.CallUrl].Split(':');
-                            _curInfo.DisplayName = _userInfos[0];
-                            _curInfo.Number = _userInfos[1];
+                            string _userInfo = _CurrentSpeakesCache[_curInfo.CallUrl];
+                            _curInfo.DisplayName = _userInfo.Substring(0, _userInfo.LastIndexOf(':'));
+                            _curInfo.Number = _userInfo.Substring(_userInfo.LastIndexOf(':') + 1);
                             _sortedSpeakersInfo.Add(_curInfo);
                             // The list is sorted after every item is added, not once at the end.
                             // The result is the same as sorting once; this relies on

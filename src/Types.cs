@@ -648,10 +648,12 @@ namespace NemoSDK
                 // backslash for the output to stay valid JSON.
                 return string.Format("{{\"x\":{0},\"y\":{1},\"c\":\"{2}\",\"w\":{3}}}", x, y, c, w);
             }
+            else if (c != null)
+            {
+                return string.Format("{{\"x\":{0},\"y\":{1},\"c\":\"{2}\"}}", x, y, c);
+            }
             else
             {
-                // A colour set without a width falls through to this branch, so the colour is
-                // dropped.
                 return string.Format("{{\"x\":{0},\"y\":{1}}}", x, y);
             }
         }

@@ -35,7 +35,7 @@ namespace NemoSDK.Tests
             Assert.Equal("{\"x\":3,\"y\":4}", new SDKWhiteboardPoint(3, 4).ToJsonString());
             Assert.Equal("{\"x\":3,\"y\":4,\"w\":2}", new SDKWhiteboardPoint(3, 4, 2).ToJsonString());
             Assert.Equal("{\"x\":3,\"y\":4,\"c\":\"red\",\"w\":2}", new SDKWhiteboardPoint(3, 4, "red", 2).ToJsonString());
-            Assert.Equal("{\"x\":3,\"y\":4}", new SDKWhiteboardPoint { x = 3, y = 4, c = "red" }.ToJsonString());
+            Assert.Equal("{\"x\":3,\"y\":4,\"c\":\"red\"}", new SDKWhiteboardPoint { x = 3, y = 4, c = "red" }.ToJsonString());
         }
     }
 }
