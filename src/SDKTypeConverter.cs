@@ -22,9 +22,6 @@ namespace NemoSDK {
             sdkCapNotify.fontRGB = capNotify.fontRGB;
             sdkCapNotify.fontFamily = capNotify.fontFamily;
             sdkCapNotify.fontSize = capNotify.fontSize;
-            // backgroundAlpha is assigned twice from the same field, so the second assignment
-            // changes nothing.
-            sdkCapNotify.backgroundAlpha = capNotify.backgroundAlpha;
             sdkCapNotify.scrollSpeed = capNotify.scrollSpeed;
 
             return sdkCapNotify;
@@ -813,10 +810,10 @@ namespace NemoSDK {
                 return "";
             }
 
-            byte[] ansijs = Convert.FromBase64String(codedstr);
+            byte[] decodedBytes = Convert.FromBase64String(codedstr);
             UTF8Encoding utf8 = new UTF8Encoding(false);
 
-            return utf8.GetString(ansijs);
+            return utf8.GetString(decodedBytes);
         }
 
 

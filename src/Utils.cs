@@ -10,7 +10,7 @@ namespace NemoSDK
     {
         public static string GetHardwareUniqueId()
         {
-            string strHardDiskID = string.Empty;
+            string strBaseBoardId = string.Empty;
             try
             {
                 var searcher = new System.Management.ManagementClass("Win32_BaseBoard");
@@ -21,8 +21,8 @@ namespace NemoSDK
                     {
                         // A missing or null property throws here and the catch moves on to the
                         // next board, so one bad entry never ends the search.
-                        strHardDiskID = mo["SerialNumber"].ToString().Trim();
-                        if (strHardDiskID != null && strHardDiskID.Length > 0) { break; }
+                        strBaseBoardId = mo["SerialNumber"].ToString().Trim();
+                        if (strBaseBoardId != null && strBaseBoardId.Length > 0) { break; }
                     }
                     catch (Exception) { }
                 }
@@ -33,8 +33,7 @@ namespace NemoSDK
             }
 
 
-            // Despite its name, this variable holds a disk serial rather than a CPU ID.
-            string strCpuId = string.Empty;
+            string strDiskId = string.Empty;
             try
             {
                 var searcher = new System.Management.ManagementClass("Win32_DiskDrive");
@@ -45,9 +44,9 @@ namespace NemoSDK
                     {
                         // Only the first fixed hard disk found sets the serial; once it is set,
                         // later disks are skipped.
-                        if (mo["MediaType"].ToString().Trim().ToLower().IndexOf("fixed hard disk") >= 0 && strCpuId.Length <= 0)
+                        if (mo["MediaType"].ToString().Trim().ToLower().IndexOf("fixed hard disk") >= 0 && strDiskId.Length <= 0)
                         {
-                            strCpuId = mo["SerialNumber"].ToString().Trim();
+                            strDiskId = mo["SerialNumber"].ToString().Trim();
                             // Stops scanning when that disk is physicaldrive0, so the chosen
                             // serial is not replaced by a later match.
                             if (mo["DeviceID"].ToString().Trim().ToLower().IndexOf("physicaldrive0") > 0) { break; }
@@ -63,7 +62,7 @@ namespace NemoSDK
 
             // The two serials are joined with no separator. For example, board "AB" and disk "12"
             // give "AB12".
-            return strHardDiskID + strCpuId;
+            return strBaseBoardId + strDiskId;
         }
     }
 }
