@@ -143,8 +143,7 @@ namespace NemoSDK
                 // dictionaries read here.
                 if (fs.Length > 0)
                 {
-                    object obj = (T)formatter.Deserialize(fs);
-                    d = (T)obj;
+                    d = (T)formatter.Deserialize(fs);
                 }
             }
             catch (Exception e)
@@ -220,7 +219,6 @@ namespace NemoSDK
             Dictionary<string, List<SDKUserUploadImgInfo>> uservirBgs = BackSerialize<Dictionary<string, List<SDKUserUploadImgInfo>>>(VIRBG_IMGSDATA);
             if (uservirBgs == null)
             {
-                uservirBgs = new Dictionary<string, List<SDKUserUploadImgInfo>>();
                 return new  List<SDKUserUploadImgInfo>();
             }
 

@@ -291,8 +291,7 @@ namespace NemoSDK
                     // ushort. A value above 65535 wraps around (70000 becomes 4464), and text that
                     // is not a number throws, which ends the whole detection with an empty pair.
                     int port = (ushort)Int32.Parse(item.Key.Substring(portColon + 1));
-                    bool prsParseResult = ParseRealIp(ref ip);
-                    if (prsParseResult)
+                    if (ParseRealIp(ref ip))
                     {
                         mLogger.Info(string.Format("detectConnectInfo start : server={0}:{1}", ip, port));
                         long connectTime = GetConnectionTime(ip, port);
@@ -474,8 +473,8 @@ namespace NemoSDK
                 // The response text is parsed as a list. A null parse result is reported to the
                 // host as a null history, the same as a REST failure, so the host sees one null
                 // signal for every failure.
-                List<SDKCallHistoryInfo> _VideoMeetingList = JsonUtil.toObject<List<SDKCallHistoryInfo>>(response.ToString());
-                if (null == _VideoMeetingList)
+                List<SDKCallHistoryInfo> _callHistoryList = JsonUtil.toObject<List<SDKCallHistoryInfo>>(response.ToString());
+                if (null == _callHistoryList)
                 {
                     mLogger.Error("onRestCallHistoryResult,JsonToObj Error.");
                     mDispatcher.BeginInvoke(new Action(() =>
@@ -486,10 +485,10 @@ namespace NemoSDK
                 else
                 {
                     //服务端返回的头部约定为空数据，删除
-                    List<SDKCallHistoryInfo> _cleanVideoMeetingList = _VideoMeetingList.Where(a => !string.IsNullOrEmpty(a.id)).ToList();
+                    List<SDKCallHistoryInfo> _cleanCallHistoryList = _callHistoryList.Where(a => !string.IsNullOrEmpty(a.id)).ToList();
                     mDispatcher.BeginInvoke(new Action(() =>
                     {
-                        mCallbacks.onCallHistoryInfo(_cleanVideoMeetingList);
+                        mCallbacks.onCallHistoryInfo(_cleanCallHistoryList);
                     }));
                 }
             }
@@ -715,7 +714,7 @@ namespace NemoSDK
             VirtualBlackListConfig virtualBlackListConfig = JsonUtil.toObject<VirtualBlackListConfig>(config.uicustomization.virtualBlackList);
 
 
-            gpuBlackList = virtualBlackListConfig != null ? virtualBlackListConfig.windows?.disableGPUs : null;
+            gpuBlackList = virtualBlackListConfig?.windows?.disableGPUs;
             mLogger.Info("GPU-------------gpuBlackList: " + JsonUtil.toJson(gpuBlackList));
             mDispatcher.BeginInvoke(new Action(() =>
             {
@@ -977,8 +976,8 @@ namespace NemoSDK
                         // Take() blocks until a batch arrives. The Count check before it only
                         // skips the call when the queue is empty, and the 10 ms sleep below keeps
                         // that polling loop from spinning hard.
-                        List<CurrentSpeakersInfo> _VideoMeetingList = currentSpeakers.Take();
-                        foreach (CurrentSpeakersInfo _curInfo in _VideoMeetingList)
+                        List<CurrentSpeakersInfo> _speakersBatch = currentSpeakers.Take();
+                        foreach (CurrentSpeakersInfo _curInfo in _speakersBatch)
                         {
                             if (!_CurrentSpeakesCache.ContainsKey(_curInfo.CallUrl))
                             {
@@ -1026,7 +1025,7 @@ namespace NemoSDK
 
             // The 'as' cast gives null for any response that is not a Token. That case is reported
             // with an expiry of 0 and the mapped REST error.
-            Token token = resp != null ? resp as Token : null;
+            Token token = resp as Token;
             mDispatcher.BeginInvoke(new Action(() =>
             {
                 if (token != null)
@@ -1035,8 +1034,8 @@ namespace NemoSDK
                     {
                         // The gateway credentials are updated on the UI thread, just before the
                         // host is told about the refresh.
-                        mScrpitAccess._apiGatewayParams.access_token = token?.access_token;
-                        mScrpitAccess._apiGatewayParams.signSecret = token?.signSecret;
+                        mScrpitAccess._apiGatewayParams.access_token = token.access_token;
+                        mScrpitAccess._apiGatewayParams.signSecret = token.signSecret;
                     }
                     mCallbacks.OnRefreshTokenResult(token.expires_in, RestError2SDKError(result));
                 }
@@ -1093,7 +1092,7 @@ namespace NemoSDK
             {
                 // A normal state is reported as XYSDK940227 and an abnormal state as XYSDK940226,
                 // both through OnSDKError.
-                mCallbacks.OnSDKError((isNormalState ? SDKError.XYSDK940227 : SDKError.XYSDK940226));
+                mCallbacks.OnSDKError(isNormalState ? SDKError.XYSDK940227 : SDKError.XYSDK940226);
             }));
         }
     }
