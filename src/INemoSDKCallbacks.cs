@@ -5,7 +5,8 @@ namespace NemoSDK
 {
     /// <summary>
     /// The host application's callbacks. The SDK posts each one to the host's UI dispatcher,
-    /// except the failed intranet-server lookup, which OnIntraWatchDetectResult reports at once.
+    /// except a failed intranet-server lookup that arrives on the UI thread, which
+    /// OnIntraWatchDetectResult reports at once.
     /// </summary>
     public interface INemoSDKCallbacks
     {

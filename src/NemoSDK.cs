@@ -284,7 +284,8 @@ namespace NemoSDK
                     // next ':'. ParseRealIp then gets the chance to reject or reshape what was
                     // cut out, and a bad key throws, which the catch below turns into an empty
                     // result.
-                    int hostStart = item.Key.IndexOf("//") < 0 ? 0 : item.Key.IndexOf("//") + 2;
+                    int schemeEnd = item.Key.IndexOf("//");
+                    int hostStart = schemeEnd < 0 ? 0 : schemeEnd + 2;
                     int portColon = item.Key.IndexOf(":", hostStart);
                     string ip = item.Key.Substring(hostStart, portColon - hostStart);
                     // The port is the text after that ':' parsed as an int and then cast to
@@ -992,8 +993,9 @@ namespace NemoSDK
                             // display name may hold ':' too. A missing entry or one with no ':'
                             // throws, and the catch then drops the whole batch.
                             string _userInfo = _CurrentSpeakesCache[_curInfo.CallUrl];
-                            _curInfo.DisplayName = _userInfo.Substring(0, _userInfo.LastIndexOf(':'));
-                            _curInfo.Number = _userInfo.Substring(_userInfo.LastIndexOf(':') + 1);
+                            int numberColon = _userInfo.LastIndexOf(':');
+                            _curInfo.DisplayName = _userInfo.Substring(0, numberColon);
+                            _curInfo.Number = _userInfo.Substring(numberColon + 1);
                             _sortedSpeakersInfo.Add(_curInfo);
                             // The list is sorted after every item is added, not once at the end.
                             // The result is the same as sorting once; this relies on
